@@ -246,7 +246,7 @@ public class game1 : MonoBehaviour {
 				}
 				if(clicks[i].id != pattern[i]){
 					hasLost = true;
-					break;
+					return;
 				}
 				
 			}
