@@ -12,7 +12,7 @@ public class Game2Tests {
 	static List<int>[] Pairs(){
 		List<int>[] pairs = new List<int>[8];
 		for(int n = 0; n < 16; n++){
-			Card card = Game().aGrid[n / 4, n % 4];
+			Card card = At(n + 1);
 			(pairs[card.id] = pairs[card.id] ?? new List<int>()).Add(n + 1);
 		}
 		return pairs;

@@ -19,7 +19,7 @@ namespace UnityEngine {
 		public bool started;
 
 		public void StartCoroutine(IEnumerator routine){
-			Player.Resume(new Player.Routine { owner = this, steps = routine });
+			Player.Resume(new Player.Routine { steps = routine });
 		}
 	}
 
@@ -158,7 +158,6 @@ namespace UnityEngine {
 	// Plays the scenes frame by frame, as Unity's player does, and draws each frame as text.
 	public static class Player {
 		public class Routine {
-			public MonoBehaviour owner;
 			public IEnumerator steps;
 			public float wake;
 		}
