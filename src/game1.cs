@@ -62,11 +62,6 @@ public class game1 : MonoBehaviour {
 		winPromptW = 500;
 		winPromptH = 500;
 		
-		// Read in the constructor, not Start, so it takes the screen size at the moment the
-		// component is created.
-		halfScreenW = Screen.width / 2;
-		halfScreenH = Screen.height / 2;
-		
 		halfPromptW = winPromptW/2;
 		halfPromptH = winPromptH/2;
 				
@@ -75,6 +70,9 @@ public class game1 : MonoBehaviour {
 	
 	
 	public void Start (){
+		halfScreenW = Screen.width / 2;
+		halfScreenH = Screen.height / 2;
+		
 		// Holds at most ten presses; count indexes it, so an eleventh press in one round would run
 		// past the end.
 		clicks  = new Simon[10];

@@ -69,6 +69,7 @@ public class game2 : MonoBehaviour {
 	public void Start () {
 		
 		playerCanClick = true;
+		g2hasWon = false;
 		aCards = new List<Card>();
 		// Filling rows by cols takes exactly totalCards cards from aCards, so BuildDeck must
 		// supply rows*cols cards or Random.Range gets an empty range.
