@@ -94,7 +94,6 @@ public class game1 : MonoBehaviour {
 		
 		string[] imgs = new string[]{"button_r", "button_b", "button_t", "button_p"};
 		string[] ids = new string[]{"R", "B", "T", "P"};
-		Simon tempS;
 		
 		for(int i = 0; i < 2; i++){
 			
@@ -102,11 +101,10 @@ public class game1 : MonoBehaviour {
 				// Without this case (1,0) would reuse index 1 like (0,1); this way each of the
 				// four colours appears once: R, B / P, T.
 				if(i == 1 && j ==0){
-					tempS = new Simon(imgs[3], ids[3]);
+					buttons[i,j] = new Simon(imgs[3], ids[3]);
 				} else {
-					tempS = new Simon(imgs[i + j], ids[i + j]);
+					buttons[i,j] = new Simon(imgs[i + j], ids[i + j]);
 				}
-				buttons[i,j] = tempS;
 			}
 			
 		}
@@ -130,7 +128,7 @@ public class game1 : MonoBehaviour {
 	public void setPattern(){
 		string[] options = new string[]{"R", "B", "T", "P"};
 		// Always fills all ten slots, the most the round counter can reach.
-		for(int i = 0; i < 10; i++){
+		for(int i = 0; i < pattern.Length; i++){
 			int choice = Random.Range(0, options.Length);
 			pattern[i] = options[choice];	
 		}
@@ -176,12 +174,12 @@ public class game1 : MonoBehaviour {
 							
 							// A fresh copy per frame, so clicks holds copies and only the id
 							// matters when checking.
-							Simon hoopa = new Simon(buttons[i,j].img, buttons[i,j].id); 
+							Simon pad = new Simon(buttons[i,j].img, buttons[i,j].id); 
 							
-							if( GUILayout.Button((Texture)Resources.Load(hoopa.img),GUILayout.Width(200)) )
+							if( GUILayout.Button((Texture)Resources.Load(pad.img),GUILayout.Width(200)) )
 							{
 							
-								clicks[count] = hoopa;
+								clicks[count] = pad;
 								
 						    	count++;
 						    	
