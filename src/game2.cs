@@ -160,13 +160,12 @@ public class game2 : MonoBehaviour {
 		// Or have the values come from  card size, etc..
 		int cardsToBuild = 8;
 	
-		Card cardToAdd;
 		int val = 0;
 		
 		/*
 			This loop generates two of any given card into the deck, pairing up cards as
-			dictated by ThreeIDs. ThreeIDs is used as a card Group here. If we need more
-			cards, its as easy as adding an extra element to ThreeIDs.
+			dictated by cardTypes. cardTypes is used as a card Group here. If we need more
+			cards, its as easy as adding an extra element to cardTypes.
 			
 			***THIS IS ASSUMING WE WILL NEVER HAVE AN ODD NUMBER OF CARDS.***
 			
@@ -174,29 +173,27 @@ public class game2 : MonoBehaviour {
 		for(int i = 0; i < cardsToBuild; i++){
 
 			//We need to create a List of card types to discern their ID for our cards.
-			List<string> ThreeIDs = new List<string>();
+			List<string> cardTypes = new List<string>();
 
 			// Both entries are the same, so every card image is "card" plus its pair number,
 			// "card1" up to "card8".
-			ThreeIDs.Add("card");
-			ThreeIDs.Add("card");
+			cardTypes.Add("card");
+			cardTypes.Add("card");
 			//Generates two of each individual card
 			for(int j = 0; j<1; j++){
 					//We use a random int not to randomize the card, but to strip it from our List and prevent it from being added again.
-					int randomStringIndex  = Random.Range(0, ThreeIDs.Count);
+					int randomStringIndex  = Random.Range(0, cardTypes.Count);
 					//take the random card type from the pool, and remove it
-					string randomString = ThreeIDs[randomStringIndex];
-					ThreeIDs.RemoveAt(randomStringIndex);
+					string randomString = cardTypes[randomStringIndex];
+					cardTypes.RemoveAt(randomStringIndex);
 					
-				//Build two of each 3id
-				cardToAdd = new Card(randomString + (i+1), val);
+				//Build two of each card type
 				// Both cards of a pair share val as id, and the match check compares only id.
-				aCards.Add(cardToAdd);
+				aCards.Add(new Card(randomString + (i+1), val));
 				
 				//create new card to make a copy of this ID
 				
-				cardToAdd = new Card(randomString + (i+1), val);
-				aCards.Add(cardToAdd);
+				aCards.Add(new Card(randomString + (i+1), val));
 				
 				val+=1;
 			}
